@@ -117,6 +117,7 @@ namespace Growtopia_Host_Changer
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             BackColor = SystemColors.ControlDark;
             ClientSize = new System.Drawing.Size(385, 81);
+            Font = new System.Drawing.Font("Segoe UI", 9F);
             Controls.Add(refreshButton);
             Controls.Add(saveNew);
             Controls.Add(serverName);
