@@ -13,6 +13,8 @@ public class MainFormTests : IDisposable
     readonly string hostsPath = Path.Combine("drivers", "etc", "hosts");
     MainForm form;
 
+    const string TwoServers = "[{\"Ip\":\"1.1.1.1\",\"Name\":\"alpha\"},{\"Ip\":\"2.2.2.2\",\"Name\":\"beta\"}]";
+
     public MainFormTests()
     {
         Directory.CreateDirectory(Path.Combine(workDirectory, "drivers", "etc"));
@@ -71,7 +73,7 @@ public class MainFormTests : IDisposable
     [Fact]
     public void StartListsTheStoredNames()
     {
-        Start("[{\"Ip\":\"1.1.1.1\",\"Name\":\"alpha\"},{\"Ip\":\"2.2.2.2\",\"Name\":\"beta\"}]");
+        Start(TwoServers);
 
         Assert.Equal(new[] { "alpha", "beta" }, ListedNames());
     }
@@ -104,7 +106,7 @@ public class MainFormTests : IDisposable
     [Fact]
     public void SaveHostsWritesTheSelectedServersIp()
     {
-        Start("[{\"Ip\":\"1.1.1.1\",\"Name\":\"alpha\"},{\"Ip\":\"2.2.2.2\",\"Name\":\"beta\"}]");
+        Start(TwoServers);
         Control<ComboBox>("ServersList").SelectedItem = "beta";
 
         Assert.Equal(new[] { "Updated Successfully" }, Click("saveHostList"));
@@ -114,7 +116,7 @@ public class MainFormTests : IDisposable
     [Fact]
     public void DeleteRemovesTheSelectedServer()
     {
-        Start("[{\"Ip\":\"1.1.1.1\",\"Name\":\"alpha\"},{\"Ip\":\"2.2.2.2\",\"Name\":\"beta\"}]");
+        Start(TwoServers);
         Control<ComboBox>("ServersList").SelectedItem = "alpha";
 
         Assert.Equal(new[] { "Updated Successfully" }, Click("deleteHostList"));
