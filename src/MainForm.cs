@@ -73,9 +73,12 @@ public partial class MainForm : Form
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), "drivers\\etc\\hosts");
         try
         {
-            // Truncating before appending means the hosts file ends up holding only these two
-            // lines, and every earlier entry is dropped.
-            File.WriteAllText(hostsFilePath, string.Empty);
+            // The file is created when missing. Earlier lines for the two game domains are
+            // dropped, and every other entry is kept.
+            File.AppendAllText(hostsFilePath, string.Empty);
+            var keptLines = File.ReadAllLines(hostsFilePath).Where(line => !line.Split('#')[0].Split(' ', '\t')
+                .Any(word => word is "www.growtopia1.com" or "www.growtopia2.com"));
+            File.WriteAllLines(hostsFilePath, keptLines);
             using (var hostsFile = new StreamWriter(hostsFilePath, true))
             {
                 hostsFile.WriteLine(ip + " www.growtopia1.com");

@@ -104,13 +104,15 @@ public class MainFormTests : IDisposable
     }
 
     [Fact]
-    public void SaveHostsWritesTheSelectedServersIp()
+    public void SaveHostsWritesTheSelectedServersIpAndKeepsOtherEntries()
     {
         Start(TwoServers);
+        File.WriteAllText(hostsPath, "127.0.0.1 localhost\n1.1.1.1 www.growtopia1.com\n1.1.1.1\twww.growtopia2.com\n");
         Control<ComboBox>("ServersList").SelectedItem = "beta";
 
         Assert.Equal(new[] { "Updated Successfully" }, Click("saveHostList"));
-        Assert.All(File.ReadAllLines(hostsPath), line => Assert.StartsWith("2.2.2.2 ", line));
+        Assert.Equal(new[] { "127.0.0.1 localhost", "2.2.2.2 www.growtopia1.com", "2.2.2.2 www.growtopia2.com" },
+            File.ReadAllLines(hostsPath));
     }
 
     [Fact]
