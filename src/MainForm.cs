@@ -65,9 +65,9 @@ public partial class MainForm : Form
 
     /// <summary>
     /// Points both game domains at ip. showBox is false when the caller already shows its own
-    /// message.
+    /// message. Returns false when the hosts file could not be written.
     /// </summary>
-    private void SaveHost(string ip, string name, bool showBox)
+    private bool SaveHost(string ip, string name, bool showBox)
     {
         var hostsFilePath =
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), "drivers\\etc\\hosts");
@@ -92,6 +92,7 @@ public partial class MainForm : Form
                         MessageBoxIcon.Information);
                 }
             }
+            return true;
         }
         catch (Exception ex)
 
@@ -100,6 +101,7 @@ public partial class MainForm : Form
             // trace.
             MessageBox.Show("An error occurred: " + ex, "Error", MessageBoxButtons.OK,
                 MessageBoxIcon.Error);
+            return false;
         }
     }
 
@@ -249,13 +251,13 @@ public partial class MainForm : Form
                 });
 
                 File.WriteAllText(storePath, newJsonStringAgain);
-                MessageBox.Show("IP of an existing server with the name '" + serverName.Text + "' has been changed to " +
-                                serverIp.Text + " and saved to hosts file", "Updated Successfully", MessageBoxButtons.OK,
-                    MessageBoxIcon.Information);
+                // The message below already mentions the hosts file, so SaveHost's box is
+                // suppressed, and the message is shown only once the hosts file is written.
+                if (SaveHost(item.Ip, item.Name, false))
+                    MessageBox.Show("IP of an existing server with the name '" + serverName.Text + "' has been changed to " +
+                                    serverIp.Text + " and saved to hosts file", "Updated Successfully", MessageBoxButtons.OK,
+                        MessageBoxIcon.Information);
                 RefreshList();
-                // The message above already mentions the hosts file, so the box is suppressed
-                // here.
-                SaveHost(item.Ip, item.Name, false);
 
 
                 return;
@@ -278,10 +280,10 @@ public partial class MainForm : Form
         });
 
         File.WriteAllText(storePath, newJsonString);
-        MessageBox.Show("the server with the name '" + serverName.Text + "' has been been added to the database with IP " +
-                        serverIp.Text + " and saved to hosts file", "Updated Successfully", MessageBoxButtons.OK,
-            MessageBoxIcon.Information);
-        SaveHost(serverIp.Text, serverName.Text, false);
+        if (SaveHost(serverIp.Text, serverName.Text, false))
+            MessageBox.Show("the server with the name '" + serverName.Text + "' has been been added to the database with IP " +
+                            serverIp.Text + " and saved to hosts file", "Updated Successfully", MessageBoxButtons.OK,
+                MessageBoxIcon.Information);
         RefreshList();
     }
 
