@@ -59,7 +59,7 @@ namespace Growtopia_Host_Changer
             // 
             // deleteHostList
             // 
-            deleteHostList.BackColor = System.Drawing.Color.FromArgb((int)((byte)192), (int)((byte)0), (int)((byte)0));
+            deleteHostList.BackColor = System.Drawing.Color.FromArgb(192, 0, 0);
             deleteHostList.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             deleteHostList.Location = new System.Drawing.Point(301, 22);
             deleteHostList.Name = "deleteHostList";
